@@ -336,6 +336,7 @@ namespace Velbelix
             this.tsmiToDoDelete.Name = "tsmiToDoDelete";
             this.tsmiToDoDelete.Size = new System.Drawing.Size(107, 22);
             this.tsmiToDoDelete.Text = "ﾓｳｲﾗﾈ";
+            this.tsmiToDoDelete.Click += new System.EventHandler(this.todoMenu);
             // 
             // imglistSmallIcon
             // 

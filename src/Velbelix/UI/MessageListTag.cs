@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace Velbelix.UI
 {
     /// <summary>
@@ -30,5 +33,12 @@ namespace Velbelix.UI
         public bool protect_;
 
         public bool r_protect_;
+
+        // The message and the user's name, split into strings and pictogram images.
+        public List<Object> draw_msg_;
+
+        public List<Object> draw_name_;
+
+        public string profile_image_url;
     }
 }
