@@ -1459,6 +1459,9 @@ namespace Velbelix
             // それを有効にするためスタート
             timerUpdate.Start();
             timerOtherUpdate.Start();
+
+            // Mono scales the form after its first layout: lay it out again.
+            MainForm_Resize(this, e);
         }
         /// <summary>
         /// Velbelix終了ごにょごにょ
