@@ -188,8 +188,12 @@ namespace Velbelix.Tests
             channels.Items[0].Selected = true;
             call(form_, "channelMouseDblClick", channels, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
             Assert.Equal("Channel(1)", tab("Channel"));
+            Assert.True(tag<ChannelMessageListTag>("listChannel", 0).protect_);
 
-            show("listChannel");
+            // Painting carol's (protected) message must leave the program running.
+            show("listChannel").Refresh();
+            Application.DoEvents();
+            Assert.False(form_.IsDisposed);
             Assert.Equal("#channel", msgType());
             post("nyan {emoji:E63E}");
             Assert.Equal("Channel(2)", tab("Channel"));

@@ -150,6 +150,8 @@ namespace Velbelix.UI
 
         private void drawMark(Graphics g, ref Point pos, string key)
         {
+            if (r_app_icon_list_ == null) // the channel list has no marks
+                return;
             r_app_icon_list_.Draw(g, pos, r_app_icon_list_.Images.IndexOfKey(key));
             pos.X += r_app_icon_list_.ImageSize.Width;
         }
