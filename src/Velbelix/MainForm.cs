@@ -1636,7 +1636,7 @@ namespace Velbelix
                 // reads it back through GetCurrentParent().Tag, so each handler's cast must match
                 // the tag type of the lists mapped to that menu in List2MenuMap_.
                 cm.Tag = collection[0].Tag; 
-                cm.Show(this, e.Location);
+                cm.Show(lv, e.Location);
             }
         }
         /// <summary>
@@ -1840,12 +1840,12 @@ namespace Velbelix
         private void MainForm_Resize(object sender, System.EventArgs e) 
         {
             Form f = (Form)sender;
-            // The tab control fills the client height minus the message panel, and the panel sits
-            // 3 px below it. For example, a 306 px client with a 99 px panel gives tabs 207 px
-            // high and the panel top at 210.
-            TabMain.Height = f.ClientSize.Height - (panelMsg.Height);
+            // The tab control fills the client height below its top, less the message panel and
+            // the 3 px gap above it. For example, a 306 px client with a 99 px panel and the tabs
+            // at 1 gives tabs 203 px high and the panel top at 207.
+            TabMain.Height = f.ClientSize.Height - (panelMsg.Height + TabMain.Top + 3);
             TabMain.Width = f.ClientSize.Width - TabMain.Left;
-            panelMsg.Top = TabMain.Height + 3;
+            panelMsg.Top = TabMain.Bottom + 3;
             panelMsg.Width = f.ClientSize.Width;
         }
         /// <summary>
@@ -1877,8 +1877,11 @@ namespace Velbelix
             if (e.KeyChar.ToString() == "\x0D") {
                 sendMessage();
             } else {
-                btnSendMessage.Text = textMessage.Text.Length.ToString();
-                btnSendMessage.Update();
+                // KeyPress comes before the character is in the box: count once it is there.
+                BeginInvoke(new MethodInvoker(delegate {
+                    btnSendMessage.Text = textMessage.Text.Length.ToString();
+                    btnSendMessage.Update();
+                }));
             }
         }
 

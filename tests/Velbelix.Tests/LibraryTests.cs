@@ -93,6 +93,25 @@ namespace Velbelix.Tests
         }
 
         [Fact]
+        public void PictgramDraw_wrapping_skips_empty_text_moves_past_wrapped_images_and_ends_in_a_narrow_rectangle()
+        {
+            Rectangle wide = new Rectangle(0, 0, 1000, 100);
+            Assert.Equal(PictgramDraw.drawPictureStringFix(null, new List<object> { "a", "b" }, wide, Color.Black),
+                PictgramDraw.drawPictureStringFix(null, new List<object> { "", "a", "", "b" }, wide, Color.Black));
+
+            // Three 16 px icons in a 20 px width stand one below the other.
+            Bitmap icon = new Bitmap(16, 16);
+            Assert.Equal(48, PictgramDraw.drawPictureStringFix(null, new List<object> { icon, icon, icon }, new Rectangle(0, 0, 20, 100), Color.Black).Height);
+
+            // A width smaller than one character puts a character on each line.
+            int line = PictgramDraw.drawPictureStringFix(null, new List<object> { "a" }, wide, Color.Black).Height;
+            Size narrow = Size.Empty;
+            Assert.True(System.Threading.Tasks.Task.Run(() =>
+                narrow = PictgramDraw.drawPictureStringFix(null, new List<object> { "ab" }, new Rectangle(0, 0, 1, 100), Color.Black)).Wait(10000));
+            Assert.Equal(2 * line, narrow.Height);
+        }
+
+        [Fact]
         public void NobControl_counts_a_drag_and_wraps_below_zero()
         {
             PictureBox box = new PictureBox { Size = new Size(20, 20) };

@@ -69,7 +69,7 @@ namespace Velbelix.UI
 
             drawepos_ = new Point(r_picture_.Width / 2 , 0);
 
-            // Radius and needle centre both come from half the width.
+            // The radius comes from half the width; the needle starts at the box's centre.
             length_ = r_picture_.Width / 2;
 
             // Degrees per count, e.g. a count of 36 gives 10 degrees per count.
@@ -143,7 +143,7 @@ namespace Velbelix.UI
                 drawepos_.X = (int)(Math.Sin(angle) * len) + length_;
 
                 // Cosine is negated because Y increases downward.
-                drawepos_.Y = (int)(-Math.Cos(angle) * len) + length_;
+                drawepos_.Y = (int)(-Math.Cos(angle) * len) + drawspos_.Y;
 
 
 

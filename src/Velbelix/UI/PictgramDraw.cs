@@ -62,15 +62,17 @@ namespace Velbelix.UI
 					string text2 = text;
 					int num2 = 0;
 					int num3 = text.Length;
-					while (true)
+					// An empty string draws nothing.
+					while (num2 < text.Length)
 					{
 						if (text2.Length > 0)
 						{
 							result2 = TextRenderer.MeasureText(text2, SystemFonts.DefaultFont);
 							// Shrinks from the end one character per pass until the rest fits.
 							// After the first miss, text2 spans num2 up to num3 + 1, so the next
-							// line starts at num3 + 1.
-							if (point.X + result2.Width <= rect.Right)
+							// line starts at num3 + 1. At the line start one character is drawn
+							// even when it is wider than the rectangle, so the text moves on.
+							if (point.X + result2.Width <= rect.Right || (point.X == num && text2.Length == 1))
 							{
 								if (g != null)
 									TextRenderer.DrawText(g, text2, SystemFonts.DefaultFont, point, color);
@@ -119,6 +121,7 @@ namespace Velbelix.UI
 						point.X = num;
 						if (g != null)
 							g.DrawImage(image, point);
+						point.X += image.Width;
 					}
 				}
 				// result holds absolute coordinates: Height is the bottom of the lowest item and
