@@ -19,14 +19,14 @@ namespace Velbelix.UI
 			Type type;
 			string text;
 			Size size;
-			foreach (object current in list)
+			foreach (object item in list)
 			{
 				// Exact type matching means only plain strings and Bitmaps are handled. Subclasses
 				// and other items are skipped.
-				type = current.GetType();
+				type = item.GetType();
 				if (type == typeof(string))
 				{
-					text = (string)current;
+					text = (string)item;
 					// Line breaks are removed because this draws everything on one line.
 					text = text.Replace("\r\n", "");
 					// A null Graphics only measures, so callers can learn the end position without
@@ -38,7 +38,7 @@ namespace Velbelix.UI
 				}
 				else if (type == typeof(Bitmap))
 				{
-					Image image = (Image)current;
+					Image image = (Image)item;
 					if (g != null)
 						g.DrawImage(image, pos);
 					pos.X += image.Width;
@@ -49,64 +49,64 @@ namespace Velbelix.UI
 
 		public static Size drawPictureStringFix(Graphics g, List<object> list, Rectangle rect, Color color)
 		{
-			int num = rect.Left;
+			int left = rect.Left;
 			Point point = new Point(rect.Left, rect.Top);
 			Size result = new Size(0, 0);
-			foreach (object current in list)
+			foreach (object item in list)
 			{
-				Type type = current.GetType();
-				Size result2 = new Size(0, 0);
+				Type type = item.GetType();
+				Size itemSize = new Size(0, 0);
 				if (type == typeof(string))
 				{
-					string text = (string)current;
-					string text2 = text;
-					int num2 = 0;
-					int num3 = text.Length;
+					string text = (string)item;
+					string line = text;
+					int start = 0;
+					int end = text.Length;
 					// An empty string draws nothing.
-					while (num2 < text.Length)
+					while (start < text.Length)
 					{
-						if (text2.Length > 0)
+						if (line.Length > 0)
 						{
-							result2 = TextRenderer.MeasureText(text2, SystemFonts.DefaultFont);
+							itemSize = TextRenderer.MeasureText(line, SystemFonts.DefaultFont);
 							// Shrinks from the end one character per pass until the rest fits.
-							// After the first miss, text2 spans num2 up to num3 + 1, so the next
-							// line starts at num3 + 1. At the line start one character is drawn
+							// After the first miss, line spans start up to end + 1, so the next
+							// one starts at end + 1. At the line start one character is drawn
 							// even when it is wider than the rectangle, so the text moves on.
-							if (point.X + result2.Width <= rect.Right || (point.X == num && text2.Length == 1))
+							if (point.X + itemSize.Width <= rect.Right || (point.X == left && line.Length == 1))
 							{
 								if (g != null)
-									TextRenderer.DrawText(g, text2, SystemFonts.DefaultFont, point, color);
-								point.X += result2.Width;
-								// num3 only equals the full length when the whole remainder
+									TextRenderer.DrawText(g, line, SystemFonts.DefaultFont, point, color);
+								point.X += itemSize.Width;
+								// end only equals the full length when the whole remainder
 								// fitted, so nothing is left to wrap.
-								if (num3 == text.Length)
+								if (end == text.Length)
 									break;
-								point.Y += result2.Height;
-								point.X = num;
-								num2 = num3 + 1;
-								num3 = text.Length;
-								text2 = text.Substring(num2, num3 - num2);
+								point.Y += itemSize.Height;
+								point.X = left;
+								start = end + 1;
+								end = text.Length;
+								line = text.Substring(start, end - start);
 							}
 							else
 							{
-								text2 = text.Substring(num2, num3 - num2);
-								num3--;
+								line = text.Substring(start, end - start);
+								end--;
 							}
 						}
 						else
 						{
-							point.Y += result2.Height;
-							point.X = num;
-							num2 = num3 + 1;
-							num3 = text.Length;
-							text2 = text.Substring(num2, num3 - num2);
+							point.Y += itemSize.Height;
+							point.X = left;
+							start = end + 1;
+							end = text.Length;
+							line = text.Substring(start, end - start);
 						}
 					}
 				}
 				else if (type == typeof(Bitmap))
 				{
-					Image image = (Image)current;
-					result2 = image.Size;
+					Image image = (Image)item;
+					itemSize = image.Size;
 					if (point.X + image.Width <= rect.Right)
 					{
 						if (g != null)
@@ -118,7 +118,7 @@ namespace Velbelix.UI
 						// An image that does not fit moves down by its own height, not by the text
 						// line height.
 						point.Y += image.Height;
-						point.X = num;
+						point.X = left;
 						if (g != null)
 							g.DrawImage(image, point);
 						point.X += image.Width;
@@ -127,8 +127,8 @@ namespace Velbelix.UI
 				// result holds absolute coordinates: Height is the bottom of the lowest item and
 				// Width the furthest X reached. For example, rect.Top 10 and one 13-pixel line
 				// give Height 23.
-				if (result.Height < point.Y + result2.Height)
-					result.Height = point.Y + result2.Height;
+				if (result.Height < point.Y + itemSize.Height)
+					result.Height = point.Y + itemSize.Height;
 				if (result.Width < point.X)
 					result.Width = point.X;
 			}
@@ -137,33 +137,23 @@ namespace Velbelix.UI
 
 		public static string createHtmlString(List<object> list)
 		{
-			string text = "<body topmargin=\"0\" leftmargin=\"0\" marginheight=\"0\" marginwidth=\"0\">";
-			Font defaultFont = SystemFonts.DefaultFont;
-			string text2 = "<Font Face=\"" + defaultFont.Name + "\" Font Size=\"2\">";
-			foreach (object current in list)
+			string html = "<body topmargin=\"0\" leftmargin=\"0\" marginheight=\"0\" marginwidth=\"0\">";
+			string fontTag = "<Font Face=\"" + SystemFonts.DefaultFont.Name + "\" Font Size=\"2\">";
+			foreach (object item in list)
 			{
-				Type type = current.GetType();
+				Type type = item.GetType();
 				if (type == typeof(string))
 				{
-					string text3 = (string)current;
-					string text4 = string.Concat(new string[]
-					{
-						text2,
-						text3,
-						"</Font>"
-					});
-					text += text4;
+					html += fontTag + (string)item + "</Font>";
 				}
 				else if (type == typeof(Bitmap))
 				{
-					Image image = (Image)current;
 					// Tag must hold the image's source path as a string.
-					string text5 = (string)image.Tag;
-					text = text + "<img src=\"" + text5 + "\">";
+					html += "<img src=\"" + (string)((Image)item).Tag + "\">";
 				}
 			}
-			text += "</body>";
-			return text;
+			html += "</body>";
+			return html;
 		}
 	}
 }
