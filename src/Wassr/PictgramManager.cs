@@ -155,7 +155,7 @@ namespace Wassr
         public char codeOfdDefaultPictList(int index)
         {
             // バリデート
-            if (index < 0.0) index += default_list_.Count;  // マイナスだった場合後ろから取得する
+            if (index < 0) index += default_list_.Count;  // マイナスだった場合後ろから取得する
             // Checked after the negative adjustment, so a negative index that becomes valid is not
             // changed a second time.
             if (index >= default_list_.Count) index -= default_list_.Count;  // 超えていた場合最初から取得する

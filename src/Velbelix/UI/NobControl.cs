@@ -89,10 +89,6 @@ namespace Velbelix.UI
 
         protected void Paint(object sender, PaintEventArgs e)
         {
-            Rectangle pRect = e.ClipRectangle;
-            pRect.Width -= 1;
-            pRect.Height -= 1;
-
             Pen pen = (is_click_) ? Pens.Red : Pens.Black;
 
             e.Graphics.DrawEllipse(pen, drawrect_);
@@ -135,15 +131,14 @@ namespace Velbelix.UI
                 while (count_now_buffer_ < 0)
                     count_now_buffer_ += count_max_;
 
-                double len = length_;
                 // Radians measured clockwise from twelve o'clock, e.g. 9 of 36 counts gives 90
                 // degrees and the needle points right.
                 double angle = (count_now_buffer_ == 0) ? 0 : count_step_ * count_now_buffer_ * Math.PI / 180d;
 
-                drawepos_.X = (int)(Math.Sin(angle) * len) + length_;
+                drawepos_.X = (int)(Math.Sin(angle) * length_) + length_;
 
                 // Cosine is negated because Y increases downward.
-                drawepos_.Y = (int)(-Math.Cos(angle) * len) + drawspos_.Y;
+                drawepos_.Y = (int)(-Math.Cos(angle) * length_) + drawspos_.Y;
 
 
 
