@@ -1783,7 +1783,7 @@ namespace Velbelix
             int imageIndex = -1;
             List<Object> msg = null;
             
-			//変数「itemType」 は、通常のメッセージに変更
+			// 通常のメッセージ
             if (itemType == typeof(MessageListTag)) {
                 MessageListTag tag = (MessageListTag)item.Tag;
                 msg = tag.draw_msg_;
@@ -1795,7 +1795,7 @@ namespace Velbelix
                     pictureUser.Tag = tag;
                 }
 			}
-			//変数「itemType」 は、チャンネルのメッセージに変更
+			// チャンネルのメッセージ
 			else if (itemType == typeof(ChannelMessageListTag))
 			{
 				ChannelMessageListTag tag = (ChannelMessageListTag)item.Tag;
